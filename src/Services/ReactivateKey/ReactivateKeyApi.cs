@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 
 using Common.Interfaces;
 using Common.Tools;
@@ -22,6 +23,14 @@ namespace Monetization.Services.ReactivateKey
 		{
 			get
 			{
+				// The ReactivationHostName appSettings key, when set, points every environment at
+				// another host, such as a stand-in on this machine.
+				var configuredHostName = ConfigurationManager.AppSettings["ReactivationHostName"];
+				if (!string.IsNullOrEmpty(configuredHostName))
+				{
+					return configuredHostName;
+				}
+
 				// Every environment other than Production uses the staging host.
 				if (_environmentProvider.GetEnvironment() != ApplicationEnvironment.Production)
 				{

@@ -1,0 +1,7 @@
+namespace Common.DravotoDialogs
+{
+    public interface IDravotoDialogShower
+    {
+        void Show(string title, string text, DravotoDialogIcon icon);
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Common.Interfaces
+{
+    public interface IWebClient
+    {
+        string GetString(Uri uri);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Tools
+{
+    public enum ApplicationEnvironment
+    {
+        Development,
+        Staging,
+        Production,
+    }
+}

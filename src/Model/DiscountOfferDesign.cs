@@ -1,0 +1,8 @@
+namespace Monetization.Model
+{
+    public enum DiscountOfferDesign
+    {
+        Default,
+        WithTimer,
+    }
+}

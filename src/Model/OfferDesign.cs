@@ -1,0 +1,10 @@
+namespace Monetization.Model
+{
+    public enum OfferDesign
+    {
+        Default,
+        AdvancedSubscription,
+        WeekAdvancedSubscription,
+        NewMegaPack,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Monetization.Payments.PriceProvidersInterfaces
+{
+    public interface IAdvancedSubscriptionPricesProvider : ISubscriptionPricesProvider
+    {
+        decimal GetInitialShortPeriodPrice();
+        decimal GetInitialLongPeriodPrice();
+    }
+}

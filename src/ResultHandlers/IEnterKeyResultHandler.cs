@@ -1,0 +1,11 @@
+namespace Monetization.ResultHandlers
+{
+    public interface IEnterKeyResultHandler : ICloseHandler
+    {
+        void HandleKeyChanged(string key);
+        void HandleEnteredKeyAccept(string key);
+        void HandleGetKeyLink();
+        void HandleReactivateKeyLink(string key);
+        void HandleGetFreeKeyLink(string key);
+    }
+}

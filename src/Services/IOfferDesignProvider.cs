@@ -1,0 +1,9 @@
+using Monetization.Model;
+
+namespace Monetization.Services
+{
+    public interface IOfferDesignProvider
+    {
+        OfferDesign GetOfferDesign();
+    }
+}

@@ -1,0 +1,11 @@
+namespace Monetization.Services.ReactivateKey
+{
+    public interface IReactivateKeyTextProvider
+    {
+        string ReactivationButtonText { get; }
+        string ReactivationSuccessTitleText { get; }
+        string ReactivationSuccessText { get; }
+        string ReactivationFailedTitleText { get; }
+        string ReactivationFailedText { get; }
+    }
+}

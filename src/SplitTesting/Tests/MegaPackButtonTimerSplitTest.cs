@@ -1,0 +1,6 @@
+namespace SplitTesting.Tests
+{
+    public class MegaPackButtonTimerSplitTest : SplitTest
+    {
+    }
+}

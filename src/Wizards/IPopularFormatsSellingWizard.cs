@@ -1,0 +1,11 @@
+using System;
+using Common.Models;
+
+namespace Monetization.Wizards
+{
+    public interface IPopularFormatsSellingWizard
+    {
+        event Action<PopularFormatsPurchaseFormSource> Completed;
+        void Start();
+    }
+}

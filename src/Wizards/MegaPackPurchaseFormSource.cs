@@ -1,0 +1,9 @@
+namespace Monetization.Wizards
+{
+    public enum MegaPackPurchaseFormSource
+    {
+        FromMenu,
+        FromAds,
+        FromMainWindowButton,
+    }
+}

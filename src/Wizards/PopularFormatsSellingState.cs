@@ -1,0 +1,15 @@
+namespace Monetization.Wizards
+{
+    public enum PopularFormatsSellingState
+    {
+        Initial,
+        Barrier,
+        Offer,
+        UrlOpening,
+        EnterKey,
+        ReferalUrlOpening,
+        KeyAccepted,
+        SuccessDialog,
+        Completed,
+    }
+}
