@@ -37,7 +37,7 @@ namespace Monetization.Tests
         [Fact]
         public void FacLinkCarriesProductReferrerCurrencyPriceAndSession()
         {
-            var payment = Payments.For(Products.InfinitePack, 1234.5m, Currency.Eur);
+            var payment = TestPayments.For(Products.InfinitePack, 1234.5m, Currency.Eur);
 
             var link = Parse(new FacFastSpringLinkGenerator().GenerateLinkFor(payment));
 
@@ -51,7 +51,7 @@ namespace Monetization.Tests
         [Fact]
         public void FacWithPaypalGoesToTheTestStoreWithItsOwnCodes()
         {
-            var payment = Payments.For(Products.InfinitePack1Year);
+            var payment = TestPayments.For(Products.InfinitePack1Year);
 
             var twoStep = Parse(new FacFastspringWithPaypalLinkGenerator().GenerateLinkFor(payment));
             var oneStep = Parse(new FacFastSpringLinkGenerator().GenerateLinkFor(payment));
@@ -67,7 +67,7 @@ namespace Monetization.Tests
         {
             var sender = new RecordingWebPaymentAnalyticsSender();
             var uriProvider = new DirectContextualCommerceUriProvider(new FixedEnvironment(ApplicationEnvironment.Production));
-            var payment = Payments.For(Products.GoldPackSale, 19.95m);
+            var payment = TestPayments.For(Products.GoldPackSale, 19.95m);
 
             var generated = new FvcFastSpringLinkGenerator("D&E", sender, uriProvider).GenerateLinkFor(payment);
             var link = Parse(generated);
@@ -83,12 +83,12 @@ namespace Monetization.Tests
         public void FvdSubscriptionCodesFollowTheCrossSaleGroupAtLinkTime()
         {
             var generator = new FvdFastSpringContextualCommerceLinkGenerator("US", null, new FixedEnvironment(ApplicationEnvironment.Production));
-            var payment = Payments.For(Products.PremiumPack1YearSale);
+            var payment = TestPayments.For(Products.PremiumPack1YearSale);
 
             Assert.Contains("/fvd-premium-pack-subscription-6-months?", generator.GenerateLinkFor(payment));
             SplitTests.Add<AdvancedCrossSaleSplitTest>(AdvancedCrossSaleSplitTest.Groups.Enabled);
             Assert.Contains("/fvd-premium-pack-subscription-6-months-with-promotion?", generator.GenerateLinkFor(payment));
-            Assert.Contains("/fvd-premium-pack-subscription-1-month-with-promotion?", generator.GenerateLinkFor(Payments.For(Products.PremiumPack1MonthSale)));
+            Assert.Contains("/fvd-premium-pack-subscription-1-month-with-promotion?", generator.GenerateLinkFor(TestPayments.For(Products.PremiumPack1MonthSale)));
         }
 
         [Fact]
@@ -96,7 +96,7 @@ namespace Monetization.Tests
         {
             var live = new DirectContextualCommerceUriProvider(new FixedEnvironment(ApplicationEnvironment.Production)).GetUri();
             var staging = new DirectContextualCommerceUriProvider(new FixedEnvironment(ApplicationEnvironment.Staging)).GetUri();
-            var payment = Payments.For(Products.PremiumPack);
+            var payment = TestPayments.For(Products.PremiumPack);
 
             Assert.NotEqual(live, staging);
             Assert.StartsWith(staging.AbsoluteUri, new FvdFastSpringContextualCommerceLinkGenerator("US", null, new FixedEnvironment(ApplicationEnvironment.Development)).GenerateLinkFor(payment));
@@ -109,11 +109,11 @@ namespace Monetization.Tests
             var fvd = new FvdFastSpringContextualCommerceLinkGenerator("US", null, new FixedEnvironment(ApplicationEnvironment.Production));
             var fvc = new FvcFastSpringLinkGenerator("US", null, new DirectContextualCommerceUriProvider(new FixedEnvironment(ApplicationEnvironment.Production)));
 
-            Assert.Throws<InvalidOperationException>(() => new FacFastSpringLinkGenerator().GenerateLinkFor(Payments.For(Products.NoProduct)));
-            Assert.Throws<InvalidOperationException>(() => fvc.GenerateLinkFor(Payments.For(Products.NoProduct)));
-            Assert.Throws<ArgumentOutOfRangeException>(() => new FacFastspringWithPaypalLinkGenerator().GenerateLinkFor(Payments.For(Products.GoldPack)));
-            Assert.Throws<ArgumentOutOfRangeException>(() => fvd.GenerateLinkFor(Payments.For(Products.GoldPack)));
-            Assert.Equal("product", Assert.Throws<ArgumentOutOfRangeException>(() => fvc.GenerateLinkFor(Payments.For(Products.PremiumPack))).ParamName);
+            Assert.Throws<InvalidOperationException>(() => new FacFastSpringLinkGenerator().GenerateLinkFor(TestPayments.For(Products.NoProduct)));
+            Assert.Throws<InvalidOperationException>(() => fvc.GenerateLinkFor(TestPayments.For(Products.NoProduct)));
+            Assert.Throws<ArgumentOutOfRangeException>(() => new FacFastspringWithPaypalLinkGenerator().GenerateLinkFor(TestPayments.For(Products.GoldPack)));
+            Assert.Throws<ArgumentOutOfRangeException>(() => fvd.GenerateLinkFor(TestPayments.For(Products.GoldPack)));
+            Assert.Equal("product", Assert.Throws<ArgumentOutOfRangeException>(() => fvc.GenerateLinkFor(TestPayments.For(Products.PremiumPack))).ParamName);
         }
     }
 }

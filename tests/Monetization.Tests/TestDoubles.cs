@@ -77,7 +77,7 @@ namespace Monetization.Tests
         public decimal GetUnlimitedPrice() => 30m;
     }
 
-    public static class Payments
+    public static class TestPayments
     {
         public static IPaymentInfo For(Products product, decimal price = 9.99m, Currency currency = Currency.Usd)
         {

@@ -2,7 +2,6 @@ namespace Monetization.Services.ReactivateKey
 {
     public interface IReactivateKeyTextProvider
     {
-        string ReactivationButtonText { get; }
         string ReactivationSuccessTitleText { get; }
         string ReactivationSuccessText { get; }
         string ReactivationFailedTitleText { get; }
