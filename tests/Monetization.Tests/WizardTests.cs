@@ -77,7 +77,7 @@ namespace Monetization.Tests
         }
     }
 
-    public class WizardTests
+    public class WizardTests : SplitTestsReset
     {
         private readonly Caller _caller = new Caller();
         private readonly IPopularFormatsSellingWizard _wizard;
