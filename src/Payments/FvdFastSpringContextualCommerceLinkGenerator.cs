@@ -1,6 +1,8 @@
 using System;
 using Common.Tools;
 using Monetization.Payments.DefaultPaymentUriProviders;
+using SplitTesting;
+using SplitTesting.Tests;
 
 namespace Monetization.Payments
 {
@@ -67,15 +69,14 @@ namespace Monetization.Payments
                     // The split-test group is read each time a link is generated, not when the
                     // offer was built. The Enabled group gets the "with-promotion" code, and every
                     // other group gets the plain one.
-                    SplitTesting.Tests.AdvancedCrossSaleSplitTest.Groups group = SplitTesting.SplitTests.GetSplitTestGroupFor<SplitTesting.Tests.AdvancedCrossSaleSplitTest>();
-                    if (group == SplitTesting.Tests.AdvancedCrossSaleSplitTest.Groups.Enabled)
+                    if (SplitTests.GetSplitTestGroupFor<AdvancedCrossSaleSplitTest>() == AdvancedCrossSaleSplitTest.Groups.Enabled)
                         return "fvd-premium-pack-subscription-1-month-with-promotion";
 
                     return "fvd-premium-pack-subscription-1-month";
                 // FvdPackOffersFactory offers this product as OfferType.SixMonths despite its enum
                 // name, hence the 6-months codes.
                 case Products.PremiumPack1YearSale:
-                    if (SplitTesting.SplitTests.GetSplitTestGroupFor<SplitTesting.Tests.AdvancedCrossSaleSplitTest>() == SplitTesting.Tests.AdvancedCrossSaleSplitTest.Groups.Enabled)
+                    if (SplitTests.GetSplitTestGroupFor<AdvancedCrossSaleSplitTest>() == AdvancedCrossSaleSplitTest.Groups.Enabled)
                         return "fvd-premium-pack-subscription-6-months-with-promotion";
                     
                     return "fvd-premium-pack-subscription-6-months";
