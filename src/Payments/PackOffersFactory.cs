@@ -126,10 +126,10 @@ namespace Monetization.Payments
 
             // Needs IAdvancedSubscriptionPricesProvider, as in GetWebPackOffers. The subscriptions
             // are one month and six months at the initial prices.
-            var goldPackSubscriptionAdvancedPricesProvider = (IAdvancedSubscriptionPricesProvider)subscriptionPricesProvider;
-            var mp3PackSubscriptionCrossedOutShortPeriodOffer = new SubscriptionOffer(goldPackSubscriptionAdvancedPricesProvider.GetInitialShortPeriodPrice(), Products.Mp3PackSubPromotion1Month, PackType.Mp3Pack, OfferType.OneMonth, _currency, crossedOutOldPrice: crossedOutSubscriptionPricesProvider.GetCrossedOutShortPeriodPrice());
-            var mp3PackSubscriptionCrossedOutLongPeriodeOffer = new SubscriptionOffer(goldPackSubscriptionAdvancedPricesProvider.GetInitialLongPeriodPrice(), Products.Mp3PackSubPromotion6Months, PackType.Mp3Pack, OfferType.SixMonths, _currency, crossedOutOldPrice: crossedOutSubscriptionPricesProvider.GetCrossedOutLongPeriodPrice());
-            var mp3PackSubscriptionCrossedOutOffer = new Offer(goldPackSubscriptionAdvancedPricesProvider.GetUnlimitedPeriodPrice(), Products.Mp3Pack, PackType.Mp3Pack, OfferType.Unlimited, _currency, crossedOutOldPrice: crossedOutSubscriptionPricesProvider.GetCrossedOutUnlimitedPeriodPrice());
+            var advancedSubscriptionPricesProvider = (IAdvancedSubscriptionPricesProvider)subscriptionPricesProvider;
+            var mp3PackSubscriptionCrossedOutShortPeriodOffer = new SubscriptionOffer(advancedSubscriptionPricesProvider.GetInitialShortPeriodPrice(), Products.Mp3PackSubPromotion1Month, PackType.Mp3Pack, OfferType.OneMonth, _currency, crossedOutOldPrice: crossedOutSubscriptionPricesProvider.GetCrossedOutShortPeriodPrice());
+            var mp3PackSubscriptionCrossedOutLongPeriodeOffer = new SubscriptionOffer(advancedSubscriptionPricesProvider.GetInitialLongPeriodPrice(), Products.Mp3PackSubPromotion6Months, PackType.Mp3Pack, OfferType.SixMonths, _currency, crossedOutOldPrice: crossedOutSubscriptionPricesProvider.GetCrossedOutLongPeriodPrice());
+            var mp3PackSubscriptionCrossedOutOffer = new Offer(advancedSubscriptionPricesProvider.GetUnlimitedPeriodPrice(), Products.Mp3Pack, PackType.Mp3Pack, OfferType.Unlimited, _currency, crossedOutOldPrice: crossedOutSubscriptionPricesProvider.GetCrossedOutUnlimitedPeriodPrice());
             return new IOffer[] {mp3PackSubscriptionCrossedOutShortPeriodOffer, mp3PackSubscriptionCrossedOutLongPeriodeOffer, mp3PackSubscriptionCrossedOutOffer};
         }
 
